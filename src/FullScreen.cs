@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class FullScreen : MonoBehaviour {
+
+
+
+	void Start () 
+	{
+		ResizeSpriteToScreen(gameObject, camera, Screen.width, Screen.height);
+	}
+	
+	void ResizeSpriteToScreen(GameObject theSprite, Camera theCamera, int fitToScreenWidth, int fitToScreenHeight)
+	{
+		
+		SpriteRenderer sr = theSprite.GetComponent<SpriteRenderer> ( );
+		
+		// we first set the scale back to originalScale
+		theSprite.transform.localScale = new Vector3(1,1,1);
+		
+		// grab sprite size and make a few convenience variables
+
+		float width = sr.sprite.bounds.size.x;
+		float height	= sr.sprite.bounds.size.y;
+
+
+		
+		// Orthographic size is half the view height, e.g. size 5 at 1920x1080 gives 10 by about
+		// 17.8 world units.
+		float worldScreenHeight = (float)(theCamera.orthographicSize*2.0);
+
+		
+		float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
+
+
+
+		// A zero for either dimension leaves that axis at scale 1.
+		if (fitToScreenWidth != 0)
+		{
+			Vector2 newScaleSpriteWidth = new Vector2((float)((worldScreenWidth / width) / fitToScreenWidth),theSprite.transform.localScale.y);
+			theSprite.transform.localScale = newScaleSpriteWidth;
+		}
+
+		if (fitToScreenHeight != 0)
+		{
+			Vector2 newScaleSpriteHeight = new Vector2(theSprite.transform.localScale.x,(float)((worldScreenHeight / height) / fitToScreenHeight));
+			theSprite.transform.localScale = newScaleSpriteHeight;
+		}
+
+
+
+	}
+}

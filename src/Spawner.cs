@@ -1,0 +1,316 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns one item per timer tick, either a shape from objects or a balloon carrying a shape, until
+/// WinOrLose.WinLose is set or the item cap is reached.
+/// </summary>
+public class Spawner : MonoBehaviour
+{
+    public GameObject[] objects;
+    public GameObject[] balloons;
+    public Transform ParentTransform;
+    public GameObject effect;
+    public WhatToSpawn spawnKind;
+    private float OrginalSpawnTime;
+    private int Spawnesditem;
+    private int currentSpawnediTem;
+    /// <summary>
+    /// Copy of the per-instance count published each frame; with several spawners the last one to
+    /// update wins.
+    /// </summary>
+    public static int SpawnedItemStatic;
+    public Transform parent;
+
+
+    public float TimeBtweenSpawn = 5; // the timeeBetween Spawn 
+
+    /// <summary>
+    /// Only balloon spawns raise currentSpawnediTem, so for object spawners this cap never stops
+    /// spawning.
+    /// </summary>
+    public int max_itemTo_Spawn = 5; // maximum items to spawn, if less than 0 unlimited
+
+
+    public float GravityDiffrance = 0.05f; // spawn balloons only
+    public string ScriptNameToAdd = "none";
+
+    public bool fastOverTime;
+    public bool GravityToo;
+
+    public SpawnType SpawnMode = SpawnType.random;
+    /// <summary>
+    /// Never read: SpawnObjects and SpawnBalloons work from their own local or this value as shown,
+    /// and the local in SpawnObjects hides it.
+    /// </summary>
+    private int orderSpawner = -1;
+
+    public float min_timeBetweenSpawen = 1;
+    public float KillTimeOverTime = 0.01f; // time skip
+
+    // Use this for initialization
+   void Start()
+    {
+        Spawnesditem = 0;
+        currentSpawnediTem = 0;
+        // Kept as the reset value for the countdown; fastOverTime shrinks this copy, not the
+        // inspector value.
+        OrginalSpawnTime = TimeBtweenSpawn;
+
+    }
+
+       void Update()
+    {
+
+        if (TimeBtweenSpawn <= 0)
+        {
+            // Reset first so the spawn calls below start from the interval in force before this
+            // tick's speed-up.
+            TimeBtweenSpawn = OrginalSpawnTime;
+
+
+
+            if (!WinOrLose.WinLose && max_itemTo_Spawn > currentSpawnediTem)
+
+            {
+                if (spawnKind == WhatToSpawn.Objects)
+                {
+                    SpawnObjects();
+
+                }
+                if (spawnKind == WhatToSpawn.Balloons)
+                {
+                    SpawnBalloons();
+                }
+            }
+
+
+            // A negative cap means unlimited; the check above is false then, since a negative cap
+            // is never greater than a count starting at zero, so only one of the two blocks spawns
+            // per tick.
+            if (max_itemTo_Spawn < 0 && (!WinOrLose.WinLose))
+            {
+                if (spawnKind == WhatToSpawn.Objects)
+                {
+                    SpawnObjects();
+
+                }
+                if (spawnKind == WhatToSpawn.Balloons)
+                {
+                    SpawnBalloons();
+                }
+            }
+
+
+
+
+
+            if (fastOverTime)
+            {
+                // Each tick cuts the interval by KillTimeOverTime and clamps at the floor, for
+                // example 5 with 0.01 reaches 1 after 400 spawns.
+                if (OrginalSpawnTime > min_timeBetweenSpawen) { OrginalSpawnTime -= KillTimeOverTime; }
+                if (OrginalSpawnTime < min_timeBetweenSpawen) { OrginalSpawnTime = min_timeBetweenSpawen; }
+                // Grows without a limit, making later balloons rise faster, as gravityScale is set
+                // from this value.
+                if (GravityToo) { GravityDiffrance += 0.005f; }
+
+            }
+        }
+
+
+
+        // Balloon spawners report the score counter instead of their own spawn count.
+        if (spawnKind == WhatToSpawn.Balloons) { Spawnesditem = WinOrLose.distroedItemStatic; }
+
+        SpawnedItemStatic = Spawnesditem;
+        // Counts down in seconds; a tick is due once it reaches zero or below.
+        TimeBtweenSpawn -= Time.deltaTime;
+    }
+
+
+
+
+    public enum SpawnType
+    {
+        order = 0,
+        random = 1,
+        colloction = 2,
+    }
+
+    public enum WhatToSpawn
+    {
+        Objects = 0,
+        Balloons = 1,
+    }
+
+
+    void SpawnObjects()
+    {
+
+        // Drawn in every mode but only used by the random branch.
+        int randomShapeEnterye = Random.Range(0, objects.Length);
+
+        int orderSpawner = 0;
+        if (SpawnMode == SpawnType.random)
+        {
+
+            GameObject balloonShape = Instantiate(objects[randomShapeEnterye] as GameObject);
+          balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            balloonShape.transform.parent = ParentTransform;
+            Spawnesditem++;
+        }
+
+
+        if (SpawnMode == SpawnType.order)
+        {
+            // In order mode, indexes follow the spawn count until it passes the array end, after
+            // which index 0 is always used.
+            if (Spawnesditem < objects.Length)
+            {
+                orderSpawner = Spawnesditem;
+            }
+            else if (Spawnesditem >= objects.Length)
+            {
+                orderSpawner = 0;
+            }
+            GameObject balloonShape = Instantiate(objects[orderSpawner] as GameObject);
+            balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            balloonShape.transform.parent = ParentTransform;
+            Spawnesditem++;
+        }
+
+
+        TimeBtweenSpawn = OrginalSpawnTime;
+
+
+    }
+    
+    
+   void SpawnBalloons()
+    {
+
+        // Picks the shape hung under the balloon; balloons and objects must both be non-empty or
+        // Random.Range returns 0 and the index throws.
+        int randomShapeEnterye = Random.Range(0, objects.Length);
+
+        if (SpawnMode == SpawnType.random)
+        {
+
+
+            GameObject _ball = Instantiate(balloons[Random.Range(0,balloons.Length)] as GameObject);
+            _ball.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            _ball.AddComponent<Istriggerend>();
+           DistanceJoint2D ball_connector = new DistanceJoint2D();
+
+            ball_connector = _ball.AddComponent<DistanceJoint2D>();
+            // The joint hangs the shape 5.29 units below the balloon's origin with a 0.2 rope.
+            ball_connector.distance = 0.2f;
+            ball_connector.anchor = new Vector2(0f, -5.29f);
+
+            GameObject balloonShape = Instantiate(objects[randomShapeEnterye] as GameObject);
+            balloonShape.AddComponent<Istriggerend>();
+            ball_connector.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
+            // Negative gravity makes the balloon rise. For a shape with gravityScale 1 and
+            // difference 0.05 the balloon gets -0.95, just under the shape's pull.
+            _ball.GetComponent<Rigidbody2D>().gravityScale = (balloonShape.GetComponent<Rigidbody2D>().gravityScale - GravityDiffrance) * -1;
+            balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            balloonShape.transform.parent = ParentTransform;
+
+
+            // The value of ScriptNameToAdd is never used beyond this check; any name other than
+            // none attaches enimy_distroy.
+            if (ScriptNameToAdd != "none")
+            {
+                enimy_distroy _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
+                _tempEnemy.distroyerTagName = "Player";
+
+
+                _tempEnemy.effect = effect;
+                enimy_distroy _tempEnemy2 = _ball.AddComponent<enimy_distroy>();
+                // The balloon keeps the joint so it can tell when its shape is gone.
+                _tempEnemy2.distanceJoint = ball_connector;
+
+                _tempEnemy2.distroyerTagName = "UpBorder";
+
+
+
+
+            }
+
+
+
+            if (balloonShape.transform.tag == "death")
+            {
+                // Shapes tagged death fall on their own with no balloon.
+                Destroy(_ball);
+            }
+
+            // Only shapes that count toward the cap are noise-free and death-free ones.
+            if (balloonShape.transform.tag != "noise" && balloonShape.transform.tag != "death")
+            {
+                currentSpawnediTem++;
+            }
+            }
+
+        if (SpawnMode == SpawnType.order)
+        {
+            // Steps through objects cyclically; after the last index it wraps to 0.
+            if (orderSpawner < objects.Length - 1)
+            {
+                orderSpawner++;
+            }
+            else if (orderSpawner >= objects.Length - 1)
+            {
+                orderSpawner = 0;
+            }
+
+            int balloonsOrder = orderSpawner;
+            GameObject _ball2 = Instantiate(balloons[Random.Range(0, balloons.Length)] as GameObject);
+            _ball2.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+
+            _ball2.AddComponent<Istriggerend>();
+            DistanceJoint2D _DistanceJoint2D = new DistanceJoint2D();
+
+            _DistanceJoint2D = _ball2.AddComponent<DistanceJoint2D>();
+            _DistanceJoint2D.distance = 0.2f;
+            _DistanceJoint2D.anchor  = new Vector2(0f, -5.29f);
+
+            GameObject balloonShape = Instantiate(objects[balloonsOrder] as GameObject);
+            balloonShape.AddComponent<Istriggerend>();
+
+            _DistanceJoint2D.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
+            _ball2.GetComponent<Rigidbody2D>().gravityScale = (balloonShape.GetComponent<Rigidbody2D>().gravityScale - GravityDiffrance) * -1;
+            balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            balloonShape.transform.parent = ParentTransform;
+
+
+
+            if (ScriptNameToAdd != "none" && ScriptNameToAdd != "none")
+            {
+
+
+                enimy_distroy _tempEnemy = new enimy_distroy();
+                _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
+                _tempEnemy.distroyerTagName = "Player";
+                _tempEnemy.effect = effect;
+                enimy_distroy _tempEnemy2 = new enimy_distroy();
+
+                _tempEnemy2 = _ball2.AddComponent<enimy_distroy>();
+
+                _tempEnemy2.distanceJoint = _DistanceJoint2D;
+                _tempEnemy2.distroyerTagName = "UpBorder";
+
+
+
+
+            }
+
+            // Unlike random mode, every ordered spawn counts, whatever the tag.
+            currentSpawnediTem++;
+
+        }
+        TimeBtweenSpawn = OrginalSpawnTime;
+
+
+    }
+}
