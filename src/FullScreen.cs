@@ -6,7 +6,7 @@ public class FullScreen : MonoBehaviour {
 
 	void Start () 
 	{
-		ResizeSpriteToScreen(gameObject, camera, Screen.width, Screen.height);
+		ResizeSpriteToScreen(gameObject, camera, 1, 1);
 	}
 	
 	void ResizeSpriteToScreen(GameObject theSprite, Camera theCamera, int fitToScreenWidth, int fitToScreenHeight)

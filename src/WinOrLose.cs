@@ -171,6 +171,7 @@ public class WinOrLose : MonoBehaviour {
 					if(AllEnimy.EnimyCount==0)
 					{
 						WinLose=true;
+						Win=true;
 						if(Timer.CompleteComplete)
 						{
 							SpawnEndItem();

@@ -27,18 +27,17 @@ public class enimy_distroy : MonoBehaviour
        
 
 
-        // Health comes from gravityScale cast to int before scaling, so 0.9 gives 0 and 1.5 gives
-        // 100.
+        // Health is gravityScale times 100, cast after scaling, so 0.9 gives 90 and 1.5 gives 150.
         if (transform.GetComponent<Rigidbody2D>() != null)
-        { health = (int)transform.GetComponent<Rigidbody2D>().gravityScale * 100; }
+        { health = (int)(transform.GetComponent<Rigidbody2D>().gravityScale * 100); }
 
     }
 	
 	// Update is called once per frame
 	void Update () {
 
-        // Shapes with zero health, including any whose gravityScale is below 1, are removed on
-        // their first frame and scored once, with no multiplier.
+        // Shapes with zero health, those whose gravityScale is 0 or less, are removed on their
+        // first frame and scored once, with no multiplier.
         if (health <= 0 && transform.tag == "Shape")
         {
             Destroy(this.gameObject);
