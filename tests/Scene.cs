@@ -39,6 +39,15 @@ public abstract class Scene
 		return g;
 	}
 
+	/// <summary>A clickable icon with its sprite, sound and script.</summary>
+	protected static T Button<T>(string name, float x = 0, float y = 0) where T : Component, new()
+	{
+		var b = Body(name, x, y, "Untagged");
+		b.AddComponent<Renderer>();
+		b.AddComponent<AudioSource>().clip = new AudioClip { name = "Click" };
+		return b.AddComponent<T>();
+	}
+
 	protected static GameObject Prefab(string name, string tag = "Untagged")
 	{
 		var p = Host.Prefab(name);
