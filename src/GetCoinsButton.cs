@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Shows an ad once ShowAdsBut's "morecoin" button asks for one, and adds Coins to the saved coins
-/// when it was watched to the end.
+/// Shows an ad once ShowAdsBut's "morecoin" button asks for one, and adds AdCoins to the saved
+/// coins when it was watched to the end.
 /// </summary>
 public class GetCoinsButton : MonoBehaviour {
 	public static bool readyToshow;
-	public int Coins = 100;
+	public int AdCoins = 100;
 
 	void Awake () {
 		readyToshow = Advertisement.IsReady();
@@ -22,7 +22,7 @@ public class GetCoinsButton : MonoBehaviour {
 
 	void AdShown (ShowResult result) {
 		if (result == ShowResult.Finished) {
-			PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + Coins);
+			PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + AdCoins);
 		}
 	}
 }

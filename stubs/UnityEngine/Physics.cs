@@ -63,7 +63,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public Transform transform { get; internal set; }
-		public GameObject gameObject { get { return transform.gameObject; } }
 		public Vector2 relativeVelocity { get; internal set; }
 	}
 
