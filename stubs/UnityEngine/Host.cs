@@ -19,8 +19,11 @@ namespace UnityEngine
 		/// <summary>The active objects of the scene.</summary>
 		public static List<GameObject> Objects { get { return objects.Where(g => g.Live).ToList(); } }
 
+		/// <summary>The components of that type on the scene's active objects.</summary>
+		internal static List<T> All<T>() { return Objects.SelectMany(g => g.components.OfType<T>()).ToList(); }
+
 		/// <summary>The texts that the scene's TextMeshes show.</summary>
-		public static List<string> Texts() { return Objects.SelectMany(g => g.components.OfType<TextMesh>()).Select(t => t.text).ToList(); }
+		public static List<string> Texts() { return All<TextMesh>().Select(t => t.text).ToList(); }
 
 		/// <summary>Sets the builder of a scene; a level is named by its build index, other names get the index given here.</summary>
 		public static void Scene(string name, System.Action build, int index = -1)
@@ -96,7 +99,7 @@ namespace UnityEngine
 			Application.requested = null;
 		}
 
-		static Host() { Screen.SetResolution(1280, 720, false); }
+		static Host() { Reset(); }
 
 		internal static void Added(Component c)
 		{
@@ -106,11 +109,10 @@ namespace UnityEngine
 
 		static bool Alive(MonoBehaviour b) { return !b.destroyed && b.gameObject.Live; }
 
-		static List<MonoBehaviour> Scripts() { return Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }
 
 		static void Send(string message, object argument = null)
 		{
-			foreach (MonoBehaviour b in Scripts())
+			foreach (MonoBehaviour b in All<MonoBehaviour>())
 				if (Alive(b)) b.Call(message, argument);
 		}
 
@@ -118,7 +120,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			Time.now += Time.deltaTime;
-			foreach (MonoBehaviour b in Scripts())
+			foreach (MonoBehaviour b in All<MonoBehaviour>())
 				if (!b.started && Alive(b))
 				{
 					b.started = true;

@@ -88,15 +88,10 @@ namespace UnityEngine
 	{
 		static Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
 
-		static List<Collider2D> Colliders()
-		{
-			return Host.Objects.SelectMany(g => g.components.OfType<Collider2D>()).ToList();
-		}
-
 		/// <summary>With a zero direction: the collider under the point, the newest first.</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
-			return new RaycastHit2D { collider = Colliders().LastOrDefault(c => c.Contains(origin)) };
+			return new RaycastHit2D { collider = Host.All<Collider2D>().LastOrDefault(c => c.Contains(origin)) };
 		}
 
 		internal static void Reset() { contacts.Clear(); }
@@ -104,9 +99,9 @@ namespace UnityEngine
 		/// <summary>Moves the bodies by their velocity, then sends the contacts that begin, the ones touching this step (Stay) and the ones that end.</summary>
 		internal static void Step()
 		{
-			foreach (Rigidbody2D body in Host.Objects.SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
+			foreach (Rigidbody2D body in Host.All<Rigidbody2D>())
 				if (!body.isKinematic) body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-			List<Collider2D> all = Colliders();
+			List<Collider2D> all = Host.All<Collider2D>();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)

@@ -42,7 +42,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				List<Camera> all = Host.Objects.SelectMany(g => g.components.OfType<Camera>()).ToList();
+				List<Camera> all = Host.All<Camera>();
 				return all.FirstOrDefault(c => c.tag == "MainCamera") ?? all.FirstOrDefault();
 			}
 		}
