@@ -66,7 +66,7 @@ static class Program
 			Host.Press(shape.transform.position);
 			Host.Frames(2);
 			Host.Move(new Vector3(0, shape.transform.position.y, 0));
-			Host.Frames(2);
+			Host.Seconds(.5f);
 			Host.Release();
 			Host.Frames(2);
 		}

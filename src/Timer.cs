@@ -106,6 +106,7 @@ public class Timer : MonoBehaviour {
 				// The count left is derived from the shared drag counter rather than decremented,
 				// so it reflects drags made elsewhere.
 				timeOrDrag = StartItem - Drag.DragCounter ;
+				leftTime = timeOrDrag;
 			}
 		}
 		if (playType == PlayMood.target_score)

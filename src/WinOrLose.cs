@@ -97,7 +97,10 @@ public class WinOrLose : MonoBehaviour {
 				{
 							WinLose=true;
 							Win=true;
-							SpawnEndItem();
+							if(Timer.CompleteComplete)
+							{
+								SpawnEndItem();
+							}
 				}
 				if(RedTileNumber>0 && !WinLose)
 				{
@@ -355,9 +358,10 @@ public class WinOrLose : MonoBehaviour {
 					box.size=new Vector2(box.size.x+4,box.size.y);
 					box.center=new Vector2(box.center.x+2,box.center.y);
 				}
-				// For example, 35.7 gives f=75.7, and (int)f*100 adds 7500 to Timer.LevelScore.
+				// For example, 35.7 gives f=75.7, and (int)f*100 adds 7500 to LevelScore, which
+				// already holds Timer.LevelScore and the 2000.
 				float f=Timer.CompleteProggrasOnTime+40;
-				LevelScore=(int)Timer.LevelScore+(int)f*100;
+				LevelScore=LevelScore+(int)f*100;
 				text.text="Score: "+LevelScore;
 
 				// Coins are level index*100 the first time and level index*1 on each better

@@ -33,7 +33,7 @@ public class chapterCompleteprogg : MonoBehaviour {
 		}
 		if(sum/12>PlayerPrefs.GetFloat("ChapterComplete"))
 		{
-			PlayerPrefs.SetFloat("ChapterComplete",sum/108);
+			PlayerPrefs.SetFloat("ChapterComplete",sum/12);
 
 		}
 		CompleteProggras.text=PlayerPrefs.GetFloat("ChapterComplete")+"%";

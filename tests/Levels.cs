@@ -46,7 +46,7 @@ public class Levels : Scene
 		Host.Press(shape.transform.position);
 		Host.Frames(2);
 		Host.Move(shape.transform.position + new Vector3(dx, 0, 0));
-		Host.Frames(2);
+		Host.Seconds(.5f);
 		Host.Release();
 		Host.Frames(2);
 	}
@@ -58,6 +58,14 @@ public class Levels : Scene
 	}
 
 	static bool Red(GameObject tile) { return tile.renderer.material.color == Color.red; }
+
+	/// <summary>A win at Complete:100% shows and saves the timer's score, the 2000 and 100 points a percent.</summary>
+	static void AssertWinScore()
+	{
+		int saved = PlayerPrefs.GetInt("levelscore1");
+		Assert.True(Shows("Score: " + saved));
+		Assert.Equal((int)Timer.LevelScore + 2000 + 100 * 100, saved);
+	}
 
 	[Theory]
 	[InlineData(Timer.PlayMood.drag)]
@@ -77,6 +85,9 @@ public class Levels : Scene
 		Assert.True(Shows("+2000 Point To Score"));
 		Assert.Contains(Host.Texts(), t => t.StartsWith("Score: "));
 		Assert.True(Shows("Complete:100%"));
+		AssertWinScore();
+		// Drag mode pays 1000 for each drag left.
+		if (mode == Timer.PlayMood.drag) Assert.Equal(3000, Timer.TimeToScore * 10);
 		Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
 		Assert.True(PlayerPrefs.HasKey("level2"));
 		Assert.Equal(2, PlayerPrefs.GetInt("lastlevel"));
@@ -128,6 +139,7 @@ public class Levels : Scene
 		RunUntilEnd();
 		Assert.True(Shows(end));
 		Assert.Equal(!shapeOnTile, PlayerPrefs.HasKey("level2"));
+		if (!shapeOnTile) AssertWinScore();
 	}
 
 	/// <summary>A shape that a "Player" shot destroys, scoring one.</summary>

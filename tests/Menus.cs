@@ -196,6 +196,14 @@ public class Menus : Scene
 		Assert.Equal("7", Application.loadedLevelName);
 		Host.Click(GameObject.Find("Chapter1"));
 		Assert.Equal("c1", Application.loadedLevelName);
+
+		// One more level completed: the saved progress rises on the next visit.
+		PlayerPrefs.SetString("level3", "level3");
+		PlayerPrefs.SetInt("levelscore3", 100);
+		PlayerPrefs.SetFloat("Complete3", 100);
+		Host.Load("7");
+		Host.Frames(1);
+		Assert.Equal("23%", GameObject.Find("AllText").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
