@@ -41,6 +41,7 @@ public class Levels : Scene
 		});
 	}
 
+	/// <summary>Held half a second, as a player would: the drag timer reads the drag count every 0.5 s.</summary>
 	static void DragBy(GameObject shape, float dx)
 	{
 		Host.Press(shape.transform.position);
