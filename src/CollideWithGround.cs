@@ -17,7 +17,7 @@ public class CollideWithGround : MonoBehaviour
 	void Start () 
 	{
 		redTile = 0;
-		Redtile = 1;
+		Redtile = 0;
 	}
 	
 
@@ -40,8 +40,8 @@ public class CollideWithGround : MonoBehaviour
 				
 				redTile -= 1;
 				CountIn = false;
-				// Every tile writes its own count here, so the last tile to change sets Redtile.
-				Redtile = redTile;
+				// Every tile adds its own change to the shared count.
+				Redtile -= 1;
 			}
 		}
 		}
@@ -57,7 +57,7 @@ public class CollideWithGround : MonoBehaviour
 			if (CountIn == false) 
 			{	redTile +=1;
 				CountIn = true;
-				Redtile = redTile;
+				Redtile += 1;
 			}
 			renderer.material.color = Color.red;
 		}

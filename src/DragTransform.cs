@@ -106,9 +106,9 @@ public class DragTransform : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		// Moving means x velocity above 0.01 or any upward y velocity; objectiSleep makes each
+		// Moving means x speed above 0.01 either way or any y velocity; objectiSleep makes each
 		// shape count once in sleepObjectCount.
-		if (rigidbody2D.velocity.x > 0.010f || rigidbody2D.velocity.y > 0.000f) 
+		if (rigidbody2D.velocity.x > 0.010f || rigidbody2D.velocity.x < -0.010f || rigidbody2D.velocity.y != 0.000f) 
 		{
 			if (objectiSleep == false) 
 			{

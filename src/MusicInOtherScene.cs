@@ -9,6 +9,10 @@ public class MusicInOtherScene : MonoBehaviour {
 		// Kept alive across scene loads, so music keeps playing between scenes.
 		DontDestroyOnLoad(gameObject);
 		GameObject g = GameObject.Find("Music1");
+		// Back in its own scene, the copy kept from before plays on and this one goes.
+		if(g!=null && g!=gameObject){
+			Destroy(gameObject);
+		}
 	}
 	// Use this for initialization
 	

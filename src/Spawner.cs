@@ -163,15 +163,14 @@ public class Spawner : MonoBehaviour
 
         if (SpawnMode == SpawnType.order)
         {
-            // In order mode, indexes follow the spawn count until it passes the array end, after
-            // which index 0 is always used.
+            // In order mode, indexes follow the spawn count and wrap around at the array end.
             if (Spawnesditem < objects.Length)
             {
                 orderSpawner = Spawnesditem;
             }
             else if (Spawnesditem >= objects.Length)
             {
-                orderSpawner = 0;
+                orderSpawner = Spawnesditem % objects.Length;
             }
             GameObject balloonShape = Instantiate(objects[orderSpawner] as GameObject);
             balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);

@@ -160,10 +160,10 @@ public class Timer : MonoBehaviour {
 				}
 				Score.text = "Score: " + (Spawner.SpawnedItemStatic * 100).ToString () + "/" + ScoreNeeded.ToString ();
 				current_score = Spawner.SpawnedItemStatic * 100;
-				// In this mode currectTimer advances twice per second, and leftTime is overwritten
-				// with elapsed time after the countdown value is set above.
+				// In this mode currectTimer advances twice per second, so leftTime is set again
+				// from the seconds left.
 				currectTimer += 1;
-				leftTime = (int)currectTimer;
+				leftTime = timeOrDrag;
 				if (Spawner.SpawnedItemStatic * 100 >= ScoreNeeded) {
 					TimeToScore++;
 					TimOrDragEnd = true;
@@ -298,9 +298,8 @@ public class Timer : MonoBehaviour {
 			}
 			if (DragRequToComplete >= Drag.DragCounter) {
 				CompleteProggrasOnTime += 30;
-			} else if ( DragRequToComplete < Drag.DragCounter) {
-				// Here the drag excess is not capped at 10, so more than 10 extra drags makes this
-				// addition negative.
+			} else if ( DragRequToComplete < Drag.DragCounter && Drag.DragCounter - DragRequToComplete <= 10) {
+				// More than 10 extra drags add nothing, as in the time modes.
 				CompleteProggrasOnTime += (10 - (Drag.DragCounter - DragRequToComplete))*  3;
 			}
 			CompleteComplete = true;
@@ -310,8 +309,8 @@ public class Timer : MonoBehaviour {
 			} else if (DragRequToComplete < Drag.DragCounter) {
 				int DragRemaind = Drag.DragCounter - DragRequToComplete;
 				// For example, DragRequToComplete 5 and 8 drags give a remainder of 3, so the
-				// bonus is (30 + 5 - 3) * 2 = 64.
-				CompleteProggrasOnTime +=( 30 + DragRequToComplete - DragRemaind) * 2;
+				// bonus is (30 - 3) * 2 = 54.
+				CompleteProggrasOnTime +=( 30 - DragRemaind) * 2;
 			}
 			CompleteComplete = true;
 		
@@ -320,7 +319,7 @@ public class Timer : MonoBehaviour {
 				CompleteProggrasOnTime += 60;
 			} else if (DragRequToComplete < Drag.DragCounter) {
 				int DragRemaind = Drag.DragCounter - DragRequToComplete;
-				CompleteProggrasOnTime += (30 + DragRequToComplete - DragRemaind) * 2;
+				CompleteProggrasOnTime += (30 - DragRemaind) * 2;
 			}
 			CompleteComplete = true;
 		

@@ -168,9 +168,9 @@ public class TimerPlusDrager : MonoBehaviour
         //we start with the time change and drag chane 
         if (playType == PlayMood.time || playType == PlayMood.drag)
         {
-            // An exact zero is only reached when the budget ran out. A round that stops on WinLose
-            // with budget left skips this block.
-            if (timeOrDrag == 0)//if the time or drags are over
+            // Zero or below is only reached when the budget ran out (several drags in one tick can
+            // pass zero). A round that stops on WinLose with budget left skips this block.
+            if (timeOrDrag <= 0)//if the time or drags are over
             {
                 CompleteComplete = true;//it tells us the revolt protses already done and the last or next needed to happend
                 timer.text = "Time End!";//show the message on timer so player can know it is end re[play the game or go to next mood]
@@ -337,7 +337,7 @@ public class TimerPlusDrager : MonoBehaviour
             {
                 CompleteProggrasOnTime += 30;
             }
-            else if (DragRequToComplete < Drag.DragCounter)
+            else if (DragRequToComplete < Drag.DragCounter && (Drag.DragCounter - DragRequToComplete) <= 10)
             {
                 CompleteProggrasOnTime += (10 - (Drag.DragCounter - DragRequToComplete)) * 3;
             }

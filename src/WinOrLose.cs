@@ -139,7 +139,7 @@ public class WinOrLose : MonoBehaviour {
 							SpawnEndItem();
 						}
 					}
-					if((RedTileNumber>0 && !WinLose) || Timer.TimOrDragEnd)
+					if((RedTileNumber>0 || Timer.TimOrDragEnd) && !WinLose)
 				    {
 						WinLose=true;
 						StartCoroutine(YouLose(0));
@@ -218,6 +218,8 @@ public class WinOrLose : MonoBehaviour {
 		}
 		else if(number==1)
 		{
+			// A win can come while a shape is still held; the win is saved once it is let go.
+			while(DragTransform.DragedObjectCount>0) yield return null;
 			if(RedTileNumber==0 && DragTransform.DragedObjectCount==0)
 			{
 				yield return new WaitForSeconds(1);

@@ -14,7 +14,7 @@ public class chapterCompleteprogg : MonoBehaviour {
 		int i;
 		// Level 1 always counts. A missing Complete key adds 0. sum is an int, so the divisions
 		// truncate: 250/12 is 20 and 250/108 is 2.
-		for(i=1*ChapterNumber;i<108;i++)
+		for(i=1+12*(ChapterNumber-1);i<13+12*(ChapterNumber-1);i++)
 		{
 			if(PlayerPrefs.HasKey("level"+i) || i==1)
 				{
@@ -26,17 +26,17 @@ public class chapterCompleteprogg : MonoBehaviour {
 				}
 		}
 
-		if(!PlayerPrefs.HasKey("ChapterComplete"))
+		if(!PlayerPrefs.HasKey("ChapterComplete"+ChapterNumber))
 		{
-			PlayerPrefs.SetFloat("ChapterComplete",sum/12);
+			PlayerPrefs.SetFloat("ChapterComplete"+ChapterNumber,sum/12);
 			CompleteProggras.text=(sum/108)+"%";
 		}
-		if(sum/12>PlayerPrefs.GetFloat("ChapterComplete"))
+		if(sum/12>PlayerPrefs.GetFloat("ChapterComplete"+ChapterNumber))
 		{
-			PlayerPrefs.SetFloat("ChapterComplete",sum/12);
+			PlayerPrefs.SetFloat("ChapterComplete"+ChapterNumber,sum/12);
 
 		}
-		CompleteProggras.text=PlayerPrefs.GetFloat("ChapterComplete")+"%";
+		CompleteProggras.text=PlayerPrefs.GetFloat("ChapterComplete"+ChapterNumber)+"%";
 
 
 	}

@@ -66,15 +66,15 @@ public class enimy_distroy : MonoBehaviour
         }
 
 
-        // Several of the branches below can fire for the same contact and each adds score, so one
-        // hit may count more than once.
+        // Several of the branches below can fire for the same contact; a Shape is scored by its own
+        // branch below, so it is not scored here too.
         if (DistroyTheObject && shape.transform.tag == distroyerTagName)
         {
             
             Destroy(this.gameObject);
             Pange_behav.SpringConected = false;
 
-            if (addPoint)
+            if (addPoint && transform.tag != "Shape")
             {
                 // The multiplier starts wherever Boxing sets it and grows by 2 with each xscore
                 // pick-up.
@@ -150,11 +150,11 @@ public class enimy_distroy : MonoBehaviour
             if (DestroyAnyWay && (shape.transform.tag == distroyerTagName))
                  Destroy(this.gameObject);
 
-            // Without DestroyAnyWay the balloon is only removed once its shape has dropped off;
-            // distanceJoint must be set here or this throws.
+            // Without DestroyAnyWay the balloon is only removed once its shape has dropped off
+            // or it has no joint.
             if (!DestroyAnyWay)
                 if (shape.transform.tag == distroyerTagName)
-                    if (distanceJoint.connectedBody == null)
+                    if (distanceJoint == null || distanceJoint.connectedBody == null)
                         Destroy(this.gameObject);
 
            

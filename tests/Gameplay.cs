@@ -100,6 +100,15 @@ public class Gameplay : Scene
 		balloon.transform.position = border.transform.position;
 		Host.Frames(2);
 		Assert.False(balloon);
+
+		// A balloon with no joint left has no shape to carry.
+		balloon = GameObject.Find("Balloon(Clone)");
+		Object.Destroy(balloon.GetComponent<DistanceJoint2D>());
+		balloon.transform.position = new Vector3(0, 5, 0);
+		Host.Frames(1);
+		balloon.transform.position = border.transform.position;
+		Host.Frames(2);
+		Assert.False(balloon);
 	}
 
 	[Fact]

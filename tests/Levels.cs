@@ -76,9 +76,11 @@ public class Levels : Scene
 		Level(mode, 5, new[] { -3f, 3f }, new[] { -3f, 3f });
 		Host.Frames(2);
 		Assert.True(GameObject.FindGameObjectsWithTag("Ground").All(Red));
+		Assert.Equal(2, CollideWithGround.Redtile);
 
 		foreach (GameObject shape in GameObject.FindGameObjectsWithTag("Shape")) DragBy(shape, 1.5f);
 		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("Ground"), Red);
+		Assert.Equal(0, CollideWithGround.Redtile);
 		Assert.Equal(2, Drag.DragCounter);
 		RunUntilEnd();
 
@@ -108,8 +110,11 @@ public class Levels : Scene
 		Assert.False(Exists("LevelScreen(Clone)"));
 	}
 
-	[Fact]
-	public void DragLevelIsNotWonWhileAShapeIsHeldOrMoving()
+	[Theory]
+	[InlineData(1f, 0f)]
+	[InlineData(-1f, 0f)]
+	[InlineData(0f, -1f)]
+	public void DragLevelIsNotWonWhileAShapeIsHeldOrMoving(float vx, float vy)
 	{
 		Level(Timer.PlayMood.drag, 5, new[] { -3f }, new[] { -3f });
 		GameObject shape = GameObject.FindGameObjectsWithTag("Shape")[0];
@@ -120,7 +125,7 @@ public class Levels : Scene
 		Assert.False(Drag.DragEnd);
 		Assert.False(WinOrLose.WinLose);
 
-		shape.rigidbody2D.velocity = new Vector2(1, 0);
+		shape.rigidbody2D.velocity = new Vector2(vx, vy);
 		Host.Release();
 		Host.Seconds(1);
 		Assert.False(ChickSleep.AllSleep);
@@ -143,27 +148,49 @@ public class Levels : Scene
 		if (!shapeOnTile) AssertWinScore();
 	}
 
+	/// <summary>Meeting the drag target gives 60 of the 100%; each drag over it costs 2. The last drag, still held, destroys the enemy.</summary>
+	[Theory]
+	[InlineData(Timer.PlayMood.defeat)]
+	[InlineData(Timer.PlayMood.distroy_enimy)]
+	public void DragsOverTheTargetLowerTheCompletion(Timer.PlayMood mode)
+	{
+		Level(mode, 4, new float[0], new[] { 0f }, () => Body("Crow", 5, .95f, "enimy").AddComponent<enimy_distroy>());
+		GameObject shape = GameObject.FindGameObjectsWithTag("Shape")[0];
+		DragBy(shape, 1);
+		DragBy(shape, 1);
+		DragBy(shape, 3);
+		RunUntilEnd();
+		Assert.True(Shows("You Win!"));
+		Assert.True(Shows("Complete:98%"));
+	}
+
 	/// <summary>A shape that a "Player" shot destroys, scoring one.</summary>
 	static void Target(float x)
 	{
 		Body("Target", x, 0, "Shape").AddComponent<enimy_distroy>().distroyerTagName = "Player";
 	}
 
+	/// <summary>A shot at 2.5 lands in the clock's last second.</summary>
 	[Theory]
-	[InlineData(true, "You Win!")]
-	[InlineData(false, "Try Again!!")]
-	public void CountDownScoreLevelIsWonByTheScoreBeforeTheClockEnds(bool hit, string end)
+	[InlineData(5f, "You Win!")]
+	[InlineData(2.5f, "You Win!")]
+	[InlineData(0f, "Try Again!!")]
+	public void CountDownScoreLevelIsWonByTheScoreBeforeTheClockEnds(float shot, string end)
 	{
-		Level(Timer.PlayMood.CountDoun_Score, 3, new float[0], new float[0], () =>
+		bool hit = shot > 0;
+		Level(Timer.PlayMood.CountDoun_Score, 2, new float[0], new float[0], () =>
 		{
 			Add<Spawner>("Spawner", 0, -20).spawnKind = Spawner.WhatToSpawn.Balloons;
 			Target(5);
-			Body("Shot", 0, 0, "Player", hit ? 5 : 0);
+			Body("Shot", 0, 0, "Player", shot);
 		});
-		Host.Seconds(1.5f);
-		Assert.True(Shows("Score: " + (hit ? 100 : 0) + "/100"));
+		for (int i = 0; i < 300 && !WinOrLose.WinLose; i++) Host.Frames(1);
+		Host.Frames(1);
+		// The bonus pays 10 for each second left on the clock.
+		if (hit) Assert.Equal(timer.timeOrDrag * 10, Timer.TimeToScore);
 		RunUntilEnd();
 		Host.Seconds(2);
+		Assert.True(Shows("Score: " + (hit ? 100 : 0) + "/100"));
 		Assert.True(Shows(end));
 		Assert.False(Shows(hit ? "Try Again!!" : "You Win!"));
 	}

@@ -174,10 +174,18 @@ public class Menus : Scene
 		PlayerPrefs.SetInt("levelscore2", 100);
 		PlayerPrefs.SetFloat("Complete2", 80);
 		PlayerPrefs.SetString("level8", "level8");
+		PlayerPrefs.SetString("level14", "level14");
+		PlayerPrefs.SetInt("levelscore14", 100);
+		PlayerPrefs.SetFloat("Complete14", 60);
 		Load("7", () =>
 		{
 			Add<LevelManagerCompleteProgg>("Chapter1Progress").CompleteProggras = Add<TextMesh>("Chapter1Text");
-			Add<chapterCompleteprogg>("AllProgress").CompleteProggras = Add<TextMesh>("AllText");
+			var chapter = Add<chapterCompleteprogg>("Chapter1Select");
+			chapter.CompleteProggras = Add<TextMesh>("Chapter1SelectText");
+			chapter.ChapterNumber = 1;
+			chapter = Add<chapterCompleteprogg>("Chapter2Progress");
+			chapter.CompleteProggras = Add<TextMesh>("Chapter2Text");
+			chapter.ChapterNumber = 2;
 			Add<CurrentLevelNumber>("Current").text = Add<TextMesh>("CurrentText");
 			Add<UserInterFaceManager>("NextHint");
 			Button<MoveToLevel>("Chapter1").Levelname = "c1";
@@ -188,7 +196,8 @@ public class Menus : Scene
 		});
 		Host.Frames(1);
 		Assert.Equal("15%", GameObject.Find("Chapter1Text").GetComponent<TextMesh>().text);
-		Assert.Equal("15%", GameObject.Find("AllText").GetComponent<TextMesh>().text);
+		Assert.Equal("15%", GameObject.Find("Chapter1SelectText").GetComponent<TextMesh>().text);
+		Assert.Equal("5%", GameObject.Find("Chapter2Text").GetComponent<TextMesh>().text);
 		Assert.True(Shows("level__7") && Shows("30000"));
 		Assert.False(Exists("NextHint"));
 
@@ -203,7 +212,7 @@ public class Menus : Scene
 		PlayerPrefs.SetFloat("Complete3", 100);
 		Host.Load("7");
 		Host.Frames(1);
-		Assert.Equal("23%", GameObject.Find("AllText").GetComponent<TextMesh>().text);
+		Assert.Equal("23%", GameObject.Find("Chapter1SelectText").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

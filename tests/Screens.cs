@@ -41,6 +41,10 @@ public class Screens : Scene
 		Assert.True(Exists("Music1"));
 		Assert.False(Exists("Theme"));
 		Assert.Contains("sound: pause Song", Output(() => { Pause.Paused = true; Host.Frames(1); }));
+		// Back in the scene that holds it, the music keeps one copy.
+		Host.Load("Main");
+		Host.Frames(1);
+		Assert.Equal(1, Count("Music1"));
 	}
 
 	[Theory]
