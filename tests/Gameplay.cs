@@ -88,26 +88,25 @@ public class Gameplay : Scene
 		Assert.True(joint.connectedBody == a.rigidbody2D);
 		Assert.Equal(-.95f, balloon.rigidbody2D.gravityScale, 3);
 
-		balloon.transform.position = new Vector3(0, 5, 0);
-		Host.Frames(1);
-		balloon.transform.position = border.transform.position;
-		Host.Frames(2);
+		// Floats up from below into the border.
+		System.Action<GameObject> rise = b =>
+		{
+			b.transform.position = new Vector3(0, 5, 0);
+			Host.Frames(1);
+			b.transform.position = border.transform.position;
+			Host.Frames(2);
+		};
+		rise(balloon);
 		Assert.True(balloon);
 
 		Object.Destroy(a);
-		balloon.transform.position = new Vector3(0, 5, 0);
-		Host.Frames(1);
-		balloon.transform.position = border.transform.position;
-		Host.Frames(2);
+		rise(balloon);
 		Assert.False(balloon);
 
 		// A balloon with no joint left has no shape to carry.
 		balloon = GameObject.Find("Balloon(Clone)");
 		Object.Destroy(balloon.GetComponent<DistanceJoint2D>());
-		balloon.transform.position = new Vector3(0, 5, 0);
-		Host.Frames(1);
-		balloon.transform.position = border.transform.position;
-		Host.Frames(2);
+		rise(balloon);
 		Assert.False(balloon);
 	}
 
