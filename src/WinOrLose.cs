@@ -70,7 +70,7 @@ public class WinOrLose : MonoBehaviour {
 				SpawnEndItem(); 
 			}
 		}
-		if((int)Timer.gametype==0 || Timer.gametype==Timer.PlayMood.drag)
+		if(Timer.gametype==Timer.PlayMood.time || Timer.gametype==Timer.PlayMood.drag)
 		{
 		if(RedTileNumber==0 && Drag.DragEnd && ChickSleep.AllSleep && !WinLose)
 		{
