@@ -12,7 +12,7 @@ public class WinOrLose : MonoBehaviour {
 	int RedTileNumber=1;
 	private bool Win=false;//you win.
 	private int redtilenumber=0;//red tile number.
-	private float WaitSomeTime=0;//wait some time before spawn widget.just time between add object.
+	private float spawnedObjectNumber=0;//objects spawned so far by SpawnObjct.
 	private bool MethodCalled=false;
 	public GameObject[] ObjectToSpawn;
 	int LevelScore=10;//this will be use if you completer the level you will get score or 
@@ -203,15 +203,15 @@ public class WinOrLose : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// number 0 shows the loss items and number 1 saves the win. WaitSomeTime counts the objects
-	/// already spawned, so one loss spawn (3) stops any further loss spawn.
+	/// number 0 shows the loss items and number 1 saves the win. spawnedObjectNumber counts the
+	/// objects already spawned, so one loss spawn (3) stops any further loss spawn.
 	/// </summary>
 	IEnumerator YouLose(int number)
 	{
 		yield return new WaitForSeconds(0.1f);
 		if(number==0)
 		{
-			if(WaitSomeTime<3)
+			if(spawnedObjectNumber<3)
 			{
 				SpawnObjct(3,0);
 			}
@@ -223,7 +223,7 @@ public class WinOrLose : MonoBehaviour {
 			if(RedTileNumber==0 && DragTransform.DragedObjectCount==0)
 			{
 				yield return new WaitForSeconds(1);
-				if(WaitSomeTime<4)
+				if(spawnedObjectNumber<4)
 				{
 
 
@@ -294,7 +294,7 @@ public class WinOrLose : MonoBehaviour {
 				Position=new Vector3(Spawner.transform.position.x+i*0.5f,Spawner.transform.position.y,Spawner.transform.position.z);
 			}
 			GameObject obj2=Instantiate(ObjectToSpawn[i]) as GameObject;
-			obj2.transform.position=Position;WaitSomeTime=WaitSomeTime+1;
+			obj2.transform.position=Position;spawnedObjectNumber=spawnedObjectNumber+1;
 		}
 		// winlosenumber wraps back to 0 at 5.
 		if(winlosenumber>=5)
