@@ -39,8 +39,7 @@ public class Spawner : MonoBehaviour
 
     public SpawnType SpawnMode = SpawnType.random;
     /// <summary>
-    /// Never read: SpawnObjects and SpawnBalloons work from their own local or this value as shown,
-    /// and the local in SpawnObjects hides it.
+    /// The index that SpawnBalloons' order mode steps through; the local in SpawnObjects hides it.
     /// </summary>
     private int orderSpawner = -1;
 
@@ -154,7 +153,7 @@ public class Spawner : MonoBehaviour
         if (SpawnMode == SpawnType.random)
         {
 
-            GameObject balloonShape = Instantiate(objects[randomShapeEnterye] as GameObject);
+            GameObject balloonShape = Instantiate(objects[randomShapeEnterye]);
           balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             balloonShape.transform.parent = ParentTransform;
             Spawnesditem++;
@@ -172,7 +171,7 @@ public class Spawner : MonoBehaviour
             {
                 orderSpawner = Spawnesditem % objects.Length;
             }
-            GameObject balloonShape = Instantiate(objects[orderSpawner] as GameObject);
+            GameObject balloonShape = Instantiate(objects[orderSpawner]);
             balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             balloonShape.transform.parent = ParentTransform;
             Spawnesditem++;
@@ -196,17 +195,15 @@ public class Spawner : MonoBehaviour
         {
 
 
-            GameObject _ball = Instantiate(balloons[Random.Range(0,balloons.Length)] as GameObject);
+            GameObject _ball = Instantiate(balloons[Random.Range(0,balloons.Length)]);
             _ball.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             _ball.AddComponent<Istriggerend>();
-           DistanceJoint2D ball_connector = new DistanceJoint2D();
-
-            ball_connector = _ball.AddComponent<DistanceJoint2D>();
+           DistanceJoint2D ball_connector = _ball.AddComponent<DistanceJoint2D>();
             // The joint hangs the shape 5.29 units below the balloon's origin with a 0.2 rope.
             ball_connector.distance = 0.2f;
             ball_connector.anchor = new Vector2(0f, -5.29f);
 
-            GameObject balloonShape = Instantiate(objects[randomShapeEnterye] as GameObject);
+            GameObject balloonShape = Instantiate(objects[randomShapeEnterye]);
             balloonShape.AddComponent<Istriggerend>();
             ball_connector.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
             // Negative gravity makes the balloon rise. For a shape with gravityScale 1 and
@@ -263,18 +260,15 @@ public class Spawner : MonoBehaviour
                 orderSpawner = 0;
             }
 
-            int balloonsOrder = orderSpawner;
-            GameObject _ball2 = Instantiate(balloons[Random.Range(0, balloons.Length)] as GameObject);
+            GameObject _ball2 = Instantiate(balloons[Random.Range(0, balloons.Length)]);
             _ball2.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
             _ball2.AddComponent<Istriggerend>();
-            DistanceJoint2D _DistanceJoint2D = new DistanceJoint2D();
-
-            _DistanceJoint2D = _ball2.AddComponent<DistanceJoint2D>();
+            DistanceJoint2D _DistanceJoint2D = _ball2.AddComponent<DistanceJoint2D>();
             _DistanceJoint2D.distance = 0.2f;
             _DistanceJoint2D.anchor  = new Vector2(0f, -5.29f);
 
-            GameObject balloonShape = Instantiate(objects[balloonsOrder] as GameObject);
+            GameObject balloonShape = Instantiate(objects[orderSpawner]);
             balloonShape.AddComponent<Istriggerend>();
 
             _DistanceJoint2D.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
@@ -284,17 +278,14 @@ public class Spawner : MonoBehaviour
 
 
 
-            if (ScriptNameToAdd != "none" && ScriptNameToAdd != "none")
+            if (ScriptNameToAdd != "none")
             {
 
 
-                enimy_distroy _tempEnemy = new enimy_distroy();
-                _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
+                enimy_distroy _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
                 _tempEnemy.distroyerTagName = "Player";
                 _tempEnemy.effect = effect;
-                enimy_distroy _tempEnemy2 = new enimy_distroy();
-
-                _tempEnemy2 = _ball2.AddComponent<enimy_distroy>();
+                enimy_distroy _tempEnemy2 = _ball2.AddComponent<enimy_distroy>();
 
                 _tempEnemy2.distanceJoint = _DistanceJoint2D;
                 _tempEnemy2.distroyerTagName = "UpBorder";
