@@ -153,9 +153,9 @@ public class Spawner : MonoBehaviour
         if (SpawnMode == SpawnType.random)
         {
 
-            GameObject balloonShape = Instantiate(objects[randomShapeEnterye]);
-          balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            balloonShape.transform.parent = ParentTransform;
+            GameObject spawnedObject = Instantiate(objects[randomShapeEnterye]);
+          spawnedObject.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            spawnedObject.transform.parent = ParentTransform;
             Spawnesditem++;
         }
 
@@ -171,9 +171,9 @@ public class Spawner : MonoBehaviour
             {
                 orderSpawner = Spawnesditem % objects.Length;
             }
-            GameObject balloonShape = Instantiate(objects[orderSpawner]);
-            balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            balloonShape.transform.parent = ParentTransform;
+            GameObject spawnedObject = Instantiate(objects[orderSpawner]);
+            spawnedObject.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            spawnedObject.transform.parent = ParentTransform;
             Spawnesditem++;
         }
 
@@ -217,16 +217,16 @@ public class Spawner : MonoBehaviour
             // none attaches enimy_distroy.
             if (ScriptNameToAdd != "none")
             {
-                enimy_distroy _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
-                _tempEnemy.distroyerTagName = "Player";
+                enimy_distroy shapeEnemy = balloonShape.AddComponent<enimy_distroy>();
+                shapeEnemy.distroyerTagName = "Player";
 
 
-                _tempEnemy.effect = effect;
-                enimy_distroy _tempEnemy2 = _ball.AddComponent<enimy_distroy>();
+                shapeEnemy.effect = effect;
+                enimy_distroy ballEnemy = _ball.AddComponent<enimy_distroy>();
                 // The balloon keeps the joint so it can tell when its shape is gone.
-                _tempEnemy2.distanceJoint = ball_connector;
+                ballEnemy.distanceJoint = ball_connector;
 
-                _tempEnemy2.distroyerTagName = "UpBorder";
+                ballEnemy.distroyerTagName = "UpBorder";
 
 
 
@@ -260,19 +260,19 @@ public class Spawner : MonoBehaviour
                 orderSpawner = 0;
             }
 
-            GameObject _ball2 = Instantiate(balloons[Random.Range(0, balloons.Length)]);
-            _ball2.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            GameObject _ball = Instantiate(balloons[Random.Range(0, balloons.Length)]);
+            _ball.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
-            _ball2.AddComponent<Istriggerend>();
-            DistanceJoint2D _DistanceJoint2D = _ball2.AddComponent<DistanceJoint2D>();
-            _DistanceJoint2D.distance = 0.2f;
-            _DistanceJoint2D.anchor  = new Vector2(0f, -5.29f);
+            _ball.AddComponent<Istriggerend>();
+            DistanceJoint2D ball_connector = _ball.AddComponent<DistanceJoint2D>();
+            ball_connector.distance = 0.2f;
+            ball_connector.anchor  = new Vector2(0f, -5.29f);
 
             GameObject balloonShape = Instantiate(objects[orderSpawner]);
             balloonShape.AddComponent<Istriggerend>();
 
-            _DistanceJoint2D.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
-            _ball2.GetComponent<Rigidbody2D>().gravityScale = (balloonShape.GetComponent<Rigidbody2D>().gravityScale - GravityDiffrance) * -1;
+            ball_connector.connectedBody = balloonShape.GetComponent<Rigidbody2D>();
+            _ball.GetComponent<Rigidbody2D>().gravityScale = (balloonShape.GetComponent<Rigidbody2D>().gravityScale - GravityDiffrance) * -1;
             balloonShape.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             balloonShape.transform.parent = ParentTransform;
 
@@ -282,13 +282,13 @@ public class Spawner : MonoBehaviour
             {
 
 
-                enimy_distroy _tempEnemy = balloonShape.AddComponent<enimy_distroy>();
-                _tempEnemy.distroyerTagName = "Player";
-                _tempEnemy.effect = effect;
-                enimy_distroy _tempEnemy2 = _ball2.AddComponent<enimy_distroy>();
+                enimy_distroy shapeEnemy = balloonShape.AddComponent<enimy_distroy>();
+                shapeEnemy.distroyerTagName = "Player";
+                shapeEnemy.effect = effect;
+                enimy_distroy ballEnemy = _ball.AddComponent<enimy_distroy>();
 
-                _tempEnemy2.distanceJoint = _DistanceJoint2D;
-                _tempEnemy2.distroyerTagName = "UpBorder";
+                ballEnemy.distanceJoint = ball_connector;
+                ballEnemy.distroyerTagName = "UpBorder";
 
 
 
