@@ -8,10 +8,10 @@ using System.Collections;
 public class PauseClone : MonoBehaviour {
 
 
-	private float angle = new float();
-	private float Scale = new float();
-	private int rotation = new int();
-	private bool partTow = new bool();
+	private float angle;
+	private float Scale;
+	private int rotation;
+	private bool partTow;
 
 	void OnMouseDown () 
 	{
