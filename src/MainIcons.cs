@@ -107,7 +107,7 @@ public class MainIcons : MonoBehaviour {
 				g = Instantiate(gameObject) as GameObject;
 				g.renderer.sortingOrder = 1;
 				StartCoroutine(ClickBehav());
-				GameObject gg = Instantiate(Resources.Load("Restore")) as GameObject;
+				Instantiate(Resources.Load("Restore"));
 			}
 		}
 		if(transform.name == "go"){
