@@ -8,7 +8,7 @@ public class MainIcons : MonoBehaviour {
 	public GameObject effct;
 	float rotation;
 	float angle;
-	GameObject g;
+	GameObject iconClone;
 	float Current_Grow; 
 	Vector3 Current_size;
 	bool Heart_Active;
@@ -104,8 +104,8 @@ public class MainIcons : MonoBehaviour {
 			// Only one restore dialog is allowed at a time. The clone of this icon animates out in
 			// ClickBehav.
 			if(GameObject.Find("Restore(Clone)") == null){
-				g = Instantiate(gameObject) as GameObject;
-				g.renderer.sortingOrder = 1;
+				iconClone = Instantiate(gameObject) as GameObject;
+				iconClone.renderer.sortingOrder = 1;
 				StartCoroutine(ClickBehav());
 				Instantiate(Resources.Load("Restore"));
 			}
@@ -192,18 +192,18 @@ public class MainIcons : MonoBehaviour {
 	/// Grows, spins and fades the clone until its x scale reaches 3.2, then destroys it.
 	/// </summary>
 	IEnumerator ClickBehav(){
-		while(g.transform.localScale.x < 3.2f){
-			g.transform.position = Vector3.MoveTowards(g.transform.position,new Vector3(0,0,0),0.1f);
-			g.transform.rigidbody2D.isKinematic = true;
+		while(iconClone.transform.localScale.x < 3.2f){
+			iconClone.transform.position = Vector3.MoveTowards(iconClone.transform.position,new Vector3(0,0,0),0.1f);
+			iconClone.transform.rigidbody2D.isKinematic = true;
 			angle-=10;
-			Vector3 Newscale = g.transform.localScale;
-			g.transform.localScale = new Vector3(Newscale.x + 0.03f,Newscale.y + 0.03f,0);
-			g.transform.rotation = Quaternion.Euler(new Vector3(0,0,angle));
-			g.transform.renderer.material.color = new Color(g.transform.renderer.material.color.r,g.transform.renderer.material.color.g,g.transform.renderer.material.color.b,g.transform.renderer.material.color.a - 0.007f);
+			Vector3 Newscale = iconClone.transform.localScale;
+			iconClone.transform.localScale = new Vector3(Newscale.x + 0.03f,Newscale.y + 0.03f,0);
+			iconClone.transform.rotation = Quaternion.Euler(new Vector3(0,0,angle));
+			iconClone.transform.renderer.material.color = new Color(iconClone.transform.renderer.material.color.r,iconClone.transform.renderer.material.color.g,iconClone.transform.renderer.material.color.b,iconClone.transform.renderer.material.color.a - 0.007f);
 			yield return new WaitForSeconds(0.01f);
 		}
-		if(g.transform.localScale.x >= 3.2f){
-			Destroy(g);
+		if(iconClone.transform.localScale.x >= 3.2f){
+			Destroy(iconClone);
 		}
 	}
 
