@@ -59,7 +59,7 @@ public class FollowPath : MonoBehaviour
 
 		if(Type == FollwType.MoveTowards)
 		{
-			transform.position = Vector3.MoveTowards(transform.position,CurrentPoint.Current.position,Speed*1);
+			transform.position = Vector3.MoveTowards(transform.position,CurrentPoint.Current.position,Speed);
 		}
 
 		else if(Type == FollwType.Lerp)

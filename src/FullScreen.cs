@@ -26,7 +26,7 @@ public class FullScreen : MonoBehaviour {
 		
 		// Orthographic size is half the view height, e.g. size 5 at 1920x1080 gives 10 by about
 		// 17.8 world units.
-		float worldScreenHeight = (float)(theCamera.orthographicSize*2.0);
+		float worldScreenHeight = theCamera.orthographicSize*2f;
 
 		
 		float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
@@ -36,13 +36,13 @@ public class FullScreen : MonoBehaviour {
 		// A zero for either dimension leaves that axis at scale 1.
 		if (fitToScreenWidth != 0)
 		{
-			Vector2 newScaleSpriteWidth = new Vector2((float)((worldScreenWidth / width) / fitToScreenWidth),theSprite.transform.localScale.y);
+			Vector2 newScaleSpriteWidth = new Vector2((worldScreenWidth / width) / fitToScreenWidth,theSprite.transform.localScale.y);
 			theSprite.transform.localScale = newScaleSpriteWidth;
 		}
 
 		if (fitToScreenHeight != 0)
 		{
-			Vector2 newScaleSpriteHeight = new Vector2(theSprite.transform.localScale.x,(float)((worldScreenHeight / height) / fitToScreenHeight));
+			Vector2 newScaleSpriteHeight = new Vector2(theSprite.transform.localScale.x,(worldScreenHeight / height) / fitToScreenHeight);
 			theSprite.transform.localScale = newScaleSpriteHeight;
 		}
 
