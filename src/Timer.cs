@@ -281,7 +281,7 @@ public class Timer : MonoBehaviour {
 			if (DragRequToComplete >= Drag.DragCounter) {
 				CompleteProggrasOnTime += 30;
 			} else if (Drag.DragCounter - DragRequToComplete > 10) {
-				CompleteProggrasOnTime = CompleteProggrasOnTime;
+				// More than 10 extra drags add nothing.
 			} else if (DragRequToComplete < Drag.DragCounter) {
 				// Each drag over the target costs 3 points from 30. For example, 4 extra drags
 				// give (10 - 4) * 3 = 18. More than 10 extra drags is caught by the previous

@@ -310,7 +310,7 @@ public class TimerPlusDrager : MonoBehaviour
             }
             else if ((Drag.DragCounter- DragRequToComplete)> 10)
             {
-              CompleteProggrasOnTime = CompleteProggrasOnTime;
+              // More than 10 extra drags add nothing.
             }
             else if (DragRequToComplete < Drag.DragCounter)
             {
