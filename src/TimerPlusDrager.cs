@@ -119,7 +119,7 @@ public class TimerPlusDrager : MonoBehaviour
         {
             // Starting drag budget. Remaining drags are recomputed from it, e.g. 15 -
             // Drag.DragCounter 4 = 11.
-            int x = timeOrDrag;//to circle the send data from the Drag.cs with each drag 
+            int StartItem = timeOrDrag;//to circle the send data from the Drag.cs with each drag 
             
            while (timeOrDrag > 0 && !WinOrLose.WinLose)//while we are in time and still did not lose the game or win the game
             {
@@ -132,7 +132,7 @@ public class TimerPlusDrager : MonoBehaviour
                 timer.text = "Drag: " + timeOrDrag.ToString();//show on the screen the drags left and create the process of the countdown
                 // Recomputed from the shared counter instead of decremented, so several drags
                 // between two half-second ticks are all counted.
-                timeOrDrag = x - Drag.DragCounter;//make the timeOrDrag x -  drag counter that we get from Drag.cs to help the countdown work better
+                timeOrDrag = StartItem - Drag.DragCounter;//make the timeOrDrag StartItem -  drag counter that we get from Drag.cs to help the countdown work better
                 
             }
         }
