@@ -36,24 +36,24 @@ public class PlaySoundEffect : MonoBehaviour {
 		if(!Music.SoundOn){
 			return;
 		}
-		float Value=(objectYouCollidedWith.relativeVelocity).magnitude*Valu;
+		float volume=(objectYouCollidedWith.relativeVelocity).magnitude*Valu;
 	
 		// "Boom" objects play on any collision, skipping the threshold and tag checks.
 		if(transform.name=="Boom"||transform.name=="Boom(Clone)"){
-			audio.PlayOneShot(soundEffect,Value);
+			audio.PlayOneShot(soundEffect,volume);
 			return;
 		}
 
 		
 
 		// With the default Valu, impacts slower than 8 units per second stay silent.
-		if(Value>0.04f){
+		if(volume>0.04f){
 			// No sound while the object is being dragged.
 			if (objectYouCollidedWith.transform.tag == CollideTagName&& ! objectIsDrag || objectYouCollidedWith.transform.tag == "Shape" && ! objectIsDrag) {
 				if(!Music.SoundOn){
 					return;
 				}
-				audio.PlayOneShot(soundEffect,Value);
+				audio.PlayOneShot(soundEffect,volume);
 			}
 		}
 		
