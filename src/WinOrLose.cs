@@ -266,10 +266,10 @@ public class WinOrLose : MonoBehaviour {
 			if(i==0)
 			{
 				winlosenumber++;
-				TextMesh obj=Instantiate(endleveltext) as TextMesh;
+				TextMesh endText=Instantiate(endleveltext) as TextMesh;
 				if(winlose==0)
 				{
-					obj.text="Try Again!!";
+					endText.text="Try Again!!";
 					if(Application.loadedLevelName!="freeplay")
 					{
 						PlayerPrefs.SetInt("lastlevel",Application.loadedLevel);
@@ -277,7 +277,7 @@ public class WinOrLose : MonoBehaviour {
 				}
 				if(winlose==1)
 				{
-					obj.text="You Win!";
+					endText.text="You Win!";
 					// lastlevel only moves forward below build index 96.
 					if(Application.loadedLevel<96 && Application.loadedLevelName!="freeplay")
 					{
@@ -286,15 +286,15 @@ public class WinOrLose : MonoBehaviour {
 				}
 				if(Spawner!=null)
 				{
-					obj.transform.position=new Vector3(Spawner.transform.position.x+i*0.5f,Spawner.transform.position.y,Spawner.transform.position.z);
+					endText.transform.position=new Vector3(Spawner.transform.position.x+i*0.5f,Spawner.transform.position.y,Spawner.transform.position.z);
 				}
 			}
 			if(Spawner!=null)
 			{
 				Position=new Vector3(Spawner.transform.position.x+i*0.5f,Spawner.transform.position.y,Spawner.transform.position.z);
 			}
-			GameObject obj2=Instantiate(ObjectToSpawn[i]) as GameObject;
-			obj2.transform.position=Position;spawnedObjectNumber=spawnedObjectNumber+1;
+			GameObject endItem=Instantiate(ObjectToSpawn[i]) as GameObject;
+			endItem.transform.position=Position;spawnedObjectNumber=spawnedObjectNumber+1;
 		}
 		// winlosenumber wraps back to 0 at 5.
 		if(winlosenumber>=5)
@@ -321,13 +321,13 @@ public class WinOrLose : MonoBehaviour {
 		if(textObjectNumber==1 && Application.loadedLevelName!="freeplay")
 		{
 
-				TextMesh text2=Instantiate(endleveltext) as TextMesh;
-			text2.text="+2000 Point To Score";
-				text2.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
-				text2.color=Color.green;
+				TextMesh bonusText=Instantiate(endleveltext) as TextMesh;
+			bonusText.text="+2000 Point To Score";
+				bonusText.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
+				bonusText.color=Color.green;
 				LevelScore=LevelScore+2000;
 												// the box collider2D will be cross the screem so we resize the box collider.
-				BoxCollider2D box=text2.collider2D as BoxCollider2D;
+				BoxCollider2D box=bonusText.collider2D as BoxCollider2D;
 				// A wider box with its centre moved by half the extra width keeps the left edge
 				// fixed. For example, size 2 at centre 0 (-1..1) becomes size 10 at centre 4
 				// (-1..9).
@@ -352,9 +352,9 @@ public class WinOrLose : MonoBehaviour {
 		{
 			if(textObjectNumber==2)
 			{
-				TextMesh text2=Instantiate(endleveltext) as TextMesh;
+				TextMesh completeText=Instantiate(endleveltext) as TextMesh;
 				StartCoroutine(YouLose(1));
-				BoxCollider2D box=text2.collider2D as BoxCollider2D;
+				BoxCollider2D box=completeText.collider2D as BoxCollider2D;
 				if(box!=null)
 				{
 					box.size=new Vector2(box.size.x+4,box.size.y);
@@ -379,9 +379,9 @@ public class WinOrLose : MonoBehaviour {
 					PlayerPrefs.SetInt("Coins",Application.loadedLevel*1+PlayerPrefs.GetInt("Coins"));
 				}
 
-				text2.text="Complete:"+f+"%";
-				text2.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
-				text2.color=Color.blue;
+				completeText.text="Complete:"+f+"%";
+				completeText.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
+				completeText.color=Color.blue;
 				textObjectNumber++;
 				// Clearing this ends the per-frame retry in Update and blocks a second completion
 				// text.
@@ -395,10 +395,10 @@ public class WinOrLose : MonoBehaviour {
 		// HieghtScore makes the high score text appear at most once for this object.
 		if(!HieghtScore)
 		{
-			TextMesh text2=Instantiate(endleveltext) as TextMesh;
-			text2.text="Hight Score";
-			text2.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
-			text2.color=Color.yellow;
+			TextMesh highScoreText=Instantiate(endleveltext) as TextMesh;
+			highScoreText.text="Hight Score";
+			highScoreText.transform.position=new Vector3(Spawner.transform.position.x-6,Spawner.transform.position.y,Spawner.transform.position.z);
+			highScoreText.color=Color.yellow;
 			HieghtScore=true;
 		}
 	}
