@@ -19,7 +19,7 @@ public class MoveToLevel : MonoBehaviour {
 		}
 		
 		// chapternumber starts at 1 here; chapter 2 also opens once level 13 is unlocked.
-		if(PlayerPrefs.HasKey("chapter"+Levelname.ToString())|| PlayerPrefs.HasKey("level"+((chapternumber-1)*12+1).ToString())){
+		if(PlayerPrefs.HasKey("chapter"+Levelname)|| PlayerPrefs.HasKey("level"+((chapternumber-1)*12+1).ToString())){
 			locked=false;
 
 		}
@@ -47,7 +47,7 @@ public class MoveToLevel : MonoBehaviour {
 		// Coins must exceed the price; an equal amount does not unlock the chapter.
 		if(locked&&PlayerPrefs.GetInt("Coins")>price){
 			locked=false;
-			PlayerPrefs.SetString("chapter"+Levelname.ToString(),"level"+Levelname.ToString());
+			PlayerPrefs.SetString("chapter"+Levelname,"level"+Levelname);
 			PlayerPrefs.SetInt("Coins",PlayerPrefs.GetInt("Coins")-price);
 			Application.LoadLevel(Levelname);
 			
