@@ -13,7 +13,7 @@ public class ChickSleep : MonoBehaviour {
 	}
 
 	void Update () {
-		AllSleep = DragTransform.sleepObjectCount <= 0;
+		AllSleep = DragTransform.movingObjectCount <= 0;
 		ObjectsCount = GameObject.FindGameObjectsWithTag("Shape").Length;
 	}
 }

@@ -17,15 +17,15 @@ public class DragTransform : MonoBehaviour
 	private float y;
 
 	private bool MouseClikcedtheObject;
-	public static int sleepObjectCount ;
+	public static int movingObjectCount ;
 
-	private bool objectiSleep;
+	private bool countedMoving;
 
 
 	void Start () 
 	{
 		DragedObjectCount = 0;
-		sleepObjectCount = 0;
+		movingObjectCount = 0;
 		y = transform.position.y;
 	}
 
@@ -106,27 +106,27 @@ public class DragTransform : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		// Moving means x speed above 0.01 either way or any y velocity; objectiSleep makes each
-		// shape count once in sleepObjectCount.
+		// Moving means x speed above 0.01 either way or any y velocity; countedMoving makes each
+		// shape count once in movingObjectCount.
 		if (rigidbody2D.velocity.x > 0.010f || rigidbody2D.velocity.x < -0.010f || rigidbody2D.velocity.y != 0.000f) 
 		{
-			if (objectiSleep == false) 
+			if (countedMoving == false) 
 			{
-				sleepObjectCount ++;
+				movingObjectCount ++;
 			}
 
-			objectiSleep = true;
+			countedMoving = true;
 			
 		}
 		else if (rigidbody2D.velocity.x <= 0.01f) 
 		{
 			if (rigidbody2D.velocity.y <= 0.000f) 
 			{
-				if (objectiSleep == true) 
+				if (countedMoving == true) 
 				{
-					sleepObjectCount --;
+					movingObjectCount --;
 				}
-				objectiSleep = false;
+				countedMoving = false;
 			}
 		}
 

@@ -15,7 +15,7 @@ public abstract class Scene
 		Music.SoundOn = Music.MusicOn = true;
 		WinOrLose.WinLose = WinOrLose.ForceLose = false;
 		WinOrLose.distroedItemStatic = 0;
-		DragTransform.sleepObjectCount = DragTransform.DragedObjectCount = 0;
+		DragTransform.movingObjectCount = DragTransform.DragedObjectCount = 0;
 	}
 
 	protected static GameObject Make(string name, float x = 0, float y = 0, string tag = "Untagged")
