@@ -16,7 +16,7 @@ public class DragTransform : MonoBehaviour
 
 	private float y;
 
-	private bool MouseClikcedtheObject;
+	private bool MouseClickedTheObject;
 	public static int movingObjectCount ;
 
 	private bool countedMoving;
@@ -46,10 +46,10 @@ public class DragTransform : MonoBehaviour
 		
 		// The flag stops DragedObjectCount counting the same shape twice between press and
 		// release.
-		if (MouseClikcedtheObject == false)
+		if (MouseClickedTheObject == false)
 		{
 			DragedObjectCount++;
-			MouseClikcedtheObject = true;
+			MouseClickedTheObject = true;
 		}
 
 
@@ -63,10 +63,10 @@ public class DragTransform : MonoBehaviour
 		EndPosition = Input.mousePosition;
 		
 		
-		if (MouseClikcedtheObject == true)
+		if (MouseClickedTheObject == true)
 		{
 			DragedObjectCount --;
-			MouseClikcedtheObject = false;
+			MouseClickedTheObject = false;
 		}
 
 

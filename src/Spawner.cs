@@ -12,8 +12,8 @@ public class Spawner : MonoBehaviour
     public GameObject effect;
     public WhatToSpawn spawnKind;
     private float OrginalSpawnTime;
-    private int Spawnesditem;
-    private int currentSpawnediTem;
+    private int SpawnedItem;
+    private int currentSpawnedItem;
     /// <summary>
     /// Copy of the per-instance count published each frame; with several spawners the last one to
     /// update wins.
@@ -25,7 +25,7 @@ public class Spawner : MonoBehaviour
     public float TimeBtweenSpawn = 5; // the timeeBetween Spawn 
 
     /// <summary>
-    /// Only balloon spawns raise currentSpawnediTem, so for object spawners this cap never stops
+    /// Only balloon spawns raise currentSpawnedItem, so for object spawners this cap never stops
     /// spawning.
     /// </summary>
     public int max_itemTo_Spawn = 5; // maximum items to spawn, if less than 0 unlimited
@@ -49,8 +49,8 @@ public class Spawner : MonoBehaviour
     // Use this for initialization
    void Start()
     {
-        Spawnesditem = 0;
-        currentSpawnediTem = 0;
+        SpawnedItem = 0;
+        currentSpawnedItem = 0;
         // Kept as the reset value for the countdown; fastOverTime shrinks this copy, not the
         // inspector value.
         OrginalSpawnTime = TimeBtweenSpawn;
@@ -68,7 +68,7 @@ public class Spawner : MonoBehaviour
 
 
 
-            if (!WinOrLose.WinLose && max_itemTo_Spawn > currentSpawnediTem)
+            if (!WinOrLose.WinLose && max_itemTo_Spawn > currentSpawnedItem)
 
             {
                 if (spawnKind == WhatToSpawn.Objects)
@@ -119,9 +119,9 @@ public class Spawner : MonoBehaviour
 
 
         // Balloon spawners report the score counter instead of their own spawn count.
-        if (spawnKind == WhatToSpawn.Balloons) { Spawnesditem = WinOrLose.distroedItemStatic; }
+        if (spawnKind == WhatToSpawn.Balloons) { SpawnedItem = WinOrLose.distroedItemStatic; }
 
-        SpawnedItemStatic = Spawnesditem;
+        SpawnedItemStatic = SpawnedItem;
         // Counts down in seconds; a tick is due once it reaches zero or below.
         TimeBtweenSpawn -= Time.deltaTime;
     }
@@ -156,25 +156,25 @@ public class Spawner : MonoBehaviour
             GameObject spawnedObject = Instantiate(objects[randomShapeEnterye]);
           spawnedObject.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             spawnedObject.transform.parent = ParentTransform;
-            Spawnesditem++;
+            SpawnedItem++;
         }
 
 
         if (SpawnMode == SpawnType.order)
         {
             // In order mode, indexes follow the spawn count and wrap around at the array end.
-            if (Spawnesditem < objects.Length)
+            if (SpawnedItem < objects.Length)
             {
-                orderSpawner = Spawnesditem;
+                orderSpawner = SpawnedItem;
             }
-            else if (Spawnesditem >= objects.Length)
+            else if (SpawnedItem >= objects.Length)
             {
-                orderSpawner = Spawnesditem % objects.Length;
+                orderSpawner = SpawnedItem % objects.Length;
             }
             GameObject spawnedObject = Instantiate(objects[orderSpawner]);
             spawnedObject.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             spawnedObject.transform.parent = ParentTransform;
-            Spawnesditem++;
+            SpawnedItem++;
         }
 
 
@@ -244,7 +244,7 @@ public class Spawner : MonoBehaviour
             // Only shapes that count toward the cap are noise-free and death-free ones.
             if (balloonShape.transform.tag != "noise" && balloonShape.transform.tag != "death")
             {
-                currentSpawnediTem++;
+                currentSpawnedItem++;
             }
             }
 
@@ -296,7 +296,7 @@ public class Spawner : MonoBehaviour
             }
 
             // Unlike random mode, every ordered spawn counts, whatever the tag.
-            currentSpawnediTem++;
+            currentSpawnedItem++;
 
         }
         TimeBtweenSpawn = OrginalSpawnTime;
